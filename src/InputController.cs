@@ -1,0 +1,6 @@
+/// <summary>
+/// Throttle input held by MobileControls; nothing reads it yet.
+/// </summary>
+public class InputController
+{
+}
