@@ -31,9 +31,7 @@ public class Menu : MonoBehaviour
 
     void Start()
     {
-        // Wipes every stored preference, including total score and unlocked levels, each time the
-        // menu opens.
-        PlayerPrefs.DeleteAll();
+        Instance = this;
         anim();
         
         if (PromiseAdsManager.Instance)

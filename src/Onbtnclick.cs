@@ -52,6 +52,7 @@ public class Onbtnclick : MonoBehaviour
 
             case "playbtn":
                 Menu.goPlane = true;
+                Menu.Instance.GoTit();
                 // Delay lets GoTit's 0.5 second plane exit play before the level select loads.
                 Invoke("ForPlayBtn", 0.5f);
                

@@ -4,13 +4,27 @@ using Xunit;
 public class MenuTests : GameTest
 {
     [Fact]
-    public void MenuOpensWithIntroAdAndScrollingClouds()
+    public void MenuOpensWithIntroAdAndScrollingCloudsAndKeepsProgress()
     {
+        PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 3);
         string printed = Output(() => Host.Load("Menu"));
 
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.Contains("MENU ad", printed);
         Assert.Equal(new Vector3(0, 1, 0), Obj("Aeroplane").transform.position);
         Assert.Equal(Time.time * 0.02f, Obj("cloudes1").renderer.material.mainTextureOffset.x);
+        Assert.Equal(3, Pref(GameEnums.TotalUnlockedLevs));
+    }
+
+    [Fact]
+    public void PlayFliesThePlaneOffThenOpensLevelSelect()
+    {
+        Host.Load("Menu");
+        GameObject plane = Obj("Aeroplane");
+
+        Host.Tap("playbtn");
+
+        Assert.Equal(-10, plane.transform.position.x);
+        Assert.Equal("Selectlevel", Application.loadedLevelName);
     }
 }
