@@ -27,4 +27,29 @@ public class MenuTests : GameTest
         Assert.Equal(-10, plane.transform.position.x);
         Assert.Equal("Selectlevel", Application.loadedLevelName);
     }
+
+    [Fact]
+    public void ButtonsOpenSettingsHomeStoreAndMoreGames()
+    {
+        Host.Load("Menu");
+
+        Host.Tap("settingsbtn");
+        Assert.Equal("Settings", Application.loadedLevelName);
+        Host.Tap("homebtn");
+        Assert.Equal("Menu", Application.loadedLevelName);
+        Host.Tap("storebtn");
+        Assert.Equal("Store", Application.loadedLevelName);
+        Assert.Contains("more games page would open", Output(() => Host.Tap("moregamesbtn")));
+    }
+
+    [Fact]
+    public void TapsAreDroppedWhileMoreGamesShows()
+    {
+        Host.Load("Menu");
+        PromiseAdsManager.Instance.IsMoreGamesShowing = true;
+
+        Host.Tap("storebtn");
+
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
 }
