@@ -192,11 +192,11 @@ namespace UnityEngine
         /// <summary>Rotation whose forward (z) axis points along the given direction, with y kept up.</summary>
         public static Quaternion LookRotation(Vector3 forward)
         {
+            if (forward.x == 0 && forward.y == 0 && forward.z == 0)
+                return identity;
             Vector3 f = forward.normalized;
             Vector3 r = Vector3.Cross(new Vector3(0, 1, 0), f).normalized;
             Vector3 u = Vector3.Cross(f, r);
-            if (f.x == 0 && f.y == 0 && f.z == 0)
-                return identity;
             float trace = r.x + u.y + f.z;
             if (trace > 0)
             {
