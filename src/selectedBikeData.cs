@@ -134,7 +134,7 @@ public class selectedBikeData : MonoBehaviour {
 		if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 7)
 			PlayerPrefs.SetInt(GameEnums.Totalflights,5);
 		
-		if(PlayerPrefs.GetInt(GameEnums.Totalflights) >2)
+		if(PlayerPrefs.GetInt(GameEnums.Totalflights) >=2)
 		{
 			sharetxt.SetActive(false);
 			ShareButton.gameObject.SetActive(false);

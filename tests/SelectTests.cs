@@ -86,6 +86,8 @@ public class SelectTests : GameTest
         Host.Tap("sharebtn");
         Assert.Equal(2, Pref(GameEnums.Totalflights));
         Assert.Null(Obj("sharebtn"));
+        Host.Load("TruckSelection");
+        Assert.Null(Obj("sharebtn"));
         Host.Tap("flightupg2");
         Assert.Equal("LEVEL1", Application.loadedLevelName);
     }
