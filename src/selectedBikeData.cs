@@ -108,7 +108,7 @@ public class selectedBikeData : MonoBehaviour {
 	void goToOtherLevel()
 	{
 		// Statics survive the scene load, so the level name is stored before LoadLevel.
-		Loading.levelName=selectlevel.kklevelname;
+		Loading.levelName=selectlevel.selectedLevelName;
 		print(Loading.levelName+"::levelname");
 		Application.LoadLevel("Loading");	
 	}

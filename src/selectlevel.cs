@@ -28,7 +28,7 @@ public		GameObject moregamesbtn;
     RaycastHit hit=new RaycastHit();
     Ray ray=new Ray();
     int totalBikes=2;
-    public static string kklevelname;
+    public static string selectedLevelName;
     float[] num=new float[5];
 
     public string selectedCar;
@@ -80,12 +80,12 @@ public		GameObject moregamesbtn;
 
     }
     /// <summary>
-    /// A tapped level is not loaded directly. Its name is kept in kklevelname, and the loading
+    /// A tapped level is not loaded directly. Its name is kept in selectedLevelName, and the loading
     /// scene is told to go to "TruckSelection" next.
     /// </summary>
     void loadGame(string levelName)
     {
-        kklevelname = levelName;
+        selectedLevelName = levelName;
         Loading.levelName = "TruckSelection";
         Application.LoadLevel("Loading");
     }

@@ -14,7 +14,7 @@ public class SelectTests : GameTest
         Assert.Equal("TruckSelection", Application.loadedLevelName);
         Assert.Equal("TruckSelection", Loading.levelName);
         Assert.Equal(3, MenuPage.currentLevel);
-        Assert.Equal("LEVEL3", selectlevel.kklevelname);
+        Assert.Equal("LEVEL3", selectlevel.selectedLevelName);
     }
 
     [Fact]
@@ -48,7 +48,7 @@ public class SelectTests : GameTest
     [Fact]
     public void UnlockedVehicleOpensTheChosenLevelThroughLoading()
     {
-        selectlevel.kklevelname = "LEVEL2";
+        selectlevel.selectedLevelName = "LEVEL2";
         Host.Load("TruckSelection");
 
         Host.Tap("flightupg1");
@@ -64,7 +64,7 @@ public class SelectTests : GameTest
     public void UnlockedLevelsOpenTheVehicles(int levels, int vehicles)
     {
         PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, levels);
-        selectlevel.kklevelname = "LEVEL1";
+        selectlevel.selectedLevelName = "LEVEL1";
         Host.Load("TruckSelection");
 
         Assert.Equal(vehicles, Pref(GameEnums.Totalflights));
@@ -76,7 +76,7 @@ public class SelectTests : GameTest
     [Fact]
     public void LockedVehiclesAreIgnoredUntilSharingOpensTheSecond()
     {
-        selectlevel.kklevelname = "LEVEL1";
+        selectlevel.selectedLevelName = "LEVEL1";
         Host.Load("TruckSelection");
 
         Host.Tap("flightupg2");
@@ -96,7 +96,7 @@ public class SelectTests : GameTest
     public void TwoUnlockedLevelsOpenTheSecondVehicleWithoutSharing()
     {
         PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 2);
-        selectlevel.kklevelname = "LEVEL1";
+        selectlevel.selectedLevelName = "LEVEL1";
         Host.Load("TruckSelection");
 
         Assert.Null(Obj("sharebtn"));
