@@ -12,7 +12,7 @@ public class MobileControls : MonoBehaviour
 	GUITexture leftBtn;
 	GUITexture rightBtn;
 	GUITexture downBtn;
-	GUITexture breakBtn;
+	GUITexture brakeBtn;
 	GUITexture cameraViewBtn;
 	GUITexture gearBox;
 	GUITexture gearRodKey;
@@ -28,7 +28,7 @@ public class MobileControls : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Never read by the shown code.
+	/// Never read.
 	/// </summary>
 	private float y_assig = -35f;
 	
@@ -47,7 +47,7 @@ public class MobileControls : MonoBehaviour
 	/// Latches the start of a drag so y_init is captured once per press, not every frame the button
 	/// is held.
 	/// </summary>
-	private bool temp;
+	private bool dragLatched;
 	
 	Rigidbody Parent=null;
 	
@@ -70,8 +70,8 @@ public class MobileControls : MonoBehaviour
 		rightBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
 		
 	
-		breakBtn = GameObject.Find("BrakeKey").guiTexture;
-		breakBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
+		brakeBtn = GameObject.Find("BrakeKey").guiTexture;
+		brakeBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
 		
 		downBtn = GameObject.Find("DownKey").guiTexture;
 		downBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
@@ -100,7 +100,7 @@ public class MobileControls : MonoBehaviour
 		// again.
 		if(Input.GetMouseButtonUp(0)){
 			mouseHold = false;
-			temp = false;
+			dragLatched = false;
 				
 		}
 		
@@ -128,17 +128,17 @@ public class MobileControls : MonoBehaviour
 		
 		
 		// Keyboard hooks run every frame regardless of touch state.
-		onMouseDown();
-		onMouseUp();
+		onKeyDown();
+		onKeyUp();
 	}
 	
 	void MovementControl(Vector2 position){
 		// A press must start inside the handle to begin a drag; once latched, the drag continues
 		// even if the pointer leaves it.
-		if(gearBox.GetScreenRect().Contains(position) && !temp){
+		if(gearBox.GetScreenRect().Contains(position) && !dragLatched){
 			mouseHold = true;
 			y_init = Input.mousePosition.y ;
-			temp = true;
+			dragLatched = true;
 		}
 		if(accelerationBtn.GetScreenRect().Contains(position)){
 		     
@@ -151,7 +151,7 @@ public class MobileControls : MonoBehaviour
 			
 			
 		}
-		if(breakBtn.GetScreenRect().Contains(position)){
+		if(brakeBtn.GetScreenRect().Contains(position)){
 		}
 			if(rightBtn.GetScreenRect().Contains(position)){
 		
@@ -164,7 +164,7 @@ public class MobileControls : MonoBehaviour
 		}
 			
 	}
-	void onMouseDown(){
+	void onKeyDown(){
 		
 	 if(Input.GetKeyDown(KeyCode.UpArrow)){
 		
@@ -205,7 +205,7 @@ public class MobileControls : MonoBehaviour
 	}
 	
 	
-	void onMouseUp(){
+	void onKeyUp(){
 		
 		if(Input.GetKeyUp(KeyCode.UpArrow)){
 			
