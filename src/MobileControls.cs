@@ -58,35 +58,35 @@ public class MobileControls : MonoBehaviour
 		accelerationBtn = GameObject.Find("AccelerationKey").guiTexture;
 		// Buttons are square at one fifteenth of screen width, e.g. 85 pixels on a 1280 wide
 		// screen.
-		accelerationBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
+		accelerationBtn.pixelInset = new Rect(0,0,Screen.width/15,Screen.width/15);
 		
 		 upBtn = GameObject.Find("UpKey").guiTexture;
-		upBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
+		upBtn.pixelInset = new Rect(0,0,Screen.width/15,Screen.width/15);
 		
 		leftBtn = GameObject.Find("LeftKey").guiTexture;
-		leftBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
+		leftBtn.pixelInset = new Rect(0,0,Screen.width/15,Screen.width/15);
 		
 		rightBtn = GameObject.Find("RightKey").guiTexture;
-		rightBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
+		rightBtn.pixelInset = new Rect(0,0,Screen.width/15,Screen.width/15);
 		
 	
 		brakeBtn = GameObject.Find("BrakeKey").guiTexture;
-		brakeBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
+		brakeBtn.pixelInset = new Rect(0,0,Screen.width/15,Screen.width/15);
 		
 		downBtn = GameObject.Find("DownKey").guiTexture;
-		downBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
+		downBtn.pixelInset = new Rect(0,0,Screen.width/15,Screen.width/15);
 		
 		cameraViewBtn = GameObject.Find("CamerazoomKey").guiTexture;
-		cameraViewBtn.pixelInset = new Rect(0,0,(int)(Screen.width/15),(int)(Screen.width/15));
+		cameraViewBtn.pixelInset = new Rect(0,0,Screen.width/15,Screen.width/15);
 		
 		gearRodKey = GameObject.Find("GearRodKey").guiTexture;
 		// The gear rod is tall and thin, width/25 by width/5, e.g. 51 by 256 on a 1280 wide
 		// screen.
-		gearRodKey.pixelInset = new Rect(0,0,(int)(Screen.width/25),(int)(Screen.width/5));
+		gearRodKey.pixelInset = new Rect(0,0,Screen.width/25,Screen.width/5);
 		
 		gearBox = GameObject.Find("GearBox").guiTexture;
 		// Handle starts at 88.8% of width and 67% of height, inside the 52% to 80% drag range.
-		gearBox.pixelInset = new Rect(Screen.width*0.888f,(int)Screen.height*0.67f,(int)(Screen.width/40),(int)(Screen.width/70));
+		gearBox.pixelInset = new Rect(Screen.width*0.888f,Screen.height*0.67f,Screen.width/40,Screen.width/70);
 	}
 	
 	// Update is called once per frame
@@ -110,19 +110,19 @@ public class MobileControls : MonoBehaviour
 			y_init = y_current;
 			// Only 90% of pointer movement is applied, so a 100 pixel drag moves the handle 90
 			// pixels.
-			gearBox.pixelInset = new Rect(Screen.width*0.888f,(gearBox.pixelInset.y)+((float)y_diff*0.9f),(int)(Screen.width/40),(int)(Screen.width/70));
+			gearBox.pixelInset = new Rect(Screen.width*0.888f,(gearBox.pixelInset.y)+(y_diff*0.9f),Screen.width/40,Screen.width/70);
 			print("screenHeight "+Screen.height+"pixins: "+gearBox.pixelInset.y);
 			// Clamp after moving: the handle is pinned to the boundary rather than the move being
 			// rejected.
 			if(gearBox.pixelInset.y>topBoundary)
 			{
 				y_diff = 0f;
-				gearBox.pixelInset = new Rect(gearBox.pixelInset.x,topBoundary,(int)(Screen.width/40),(int)(Screen.width/70));
+				gearBox.pixelInset = new Rect(gearBox.pixelInset.x,topBoundary,Screen.width/40,Screen.width/70);
 		}
 		if(gearBox.pixelInset.y<bottomBoundary)
 		{
 			y_diff = 0f;
-				gearBox.pixelInset = new Rect(gearBox.pixelInset.x,bottomBoundary,(int)(Screen.width/40),(int)(Screen.width/70));
+				gearBox.pixelInset = new Rect(gearBox.pixelInset.x,bottomBoundary,Screen.width/40,Screen.width/70);
 	}
 		}
 		
