@@ -65,7 +65,7 @@ public class planeactive: MonoBehaviour
 			  planeactive4.gameObject.tag="Finish";
 			  planeactive5.gameObject.tag="Finish";
 			  planename = planeactive2.transform.name;
-				print ("" + planename);
+				print (planename);
 		}
 
 		if (MenuPage.planenumber == 3)
