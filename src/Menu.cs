@@ -99,8 +99,8 @@ public class Menu : MonoBehaviour
     /// <summary>
     /// Scales a texture sized for 1280 by 800; a 640 wide image becomes half the screen width.
     /// </summary>
-    void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+    void GuiTextureSizer(GUITexture guitexture, float textureWidth, float textureHeight)
     {
-        guitextureName.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+        guitexture.pixelInset = new Rect(0f, 0f, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
     }
 }
